@@ -477,6 +477,7 @@ public partial class HUDScript_SS: HUDParentScript
 		if( openFeint != null && !openFeint.isInitialized() && (appName != null && key != null && secret != null && id != null) )  
 		{
 			openFeint.Init( appName, key, secret, id, DeviceOrientation.Unknown );
+			OpenFeint.SetNotificationHandler(OpenFeintNotificationEventHandler);
 			Debug.Log("openFeint Initialized: " + openFeint.isInitialized() );
 		}
 		else
@@ -1295,7 +1296,7 @@ public partial class HUDScript_SS: HUDParentScript
 	private void IncrementIntroVars()
 	{
 		// The intro timer only advances on the intro (menu 1). Holding any key doubles its speed.
-		// Below 1 s it starts the logo animation once.
+		// Below 1 s it starts the logo animation once, and at 0 the kamikaze shows.
 		if(currentMenu == 20)
 		{
 			//only decrement the fadeTimer in this case
@@ -1324,6 +1325,11 @@ public partial class HUDScript_SS: HUDParentScript
 						{
 							TitleLogo_DoIntro();
 						}
+					}
+					else if(introTimer <= 0f)
+					{
+						// The logo animation has played out, so the kamikaze shows.
+						SetTitleVisible(true);
 					}
 					
 
@@ -1469,8 +1475,8 @@ public partial class HUDScript_SS: HUDParentScript
 		DrawButtons();
 		
 		
-		// Leaving the intro needs titleKamikazeVisible, which TitleLogo_DoIntro clears. A key
-		// pressed before the logo is shown does nothing.
+		// Leaving the intro needs titleKamikazeVisible, which TitleLogo_DoIntro clears until the
+		// intro timer runs out. A key pressed before the logo is shown does nothing.
 		if(currentMenu == 1 && titleKamikazeVisible && Input.anyKey)
 		{
 			currentMenu = 2;
@@ -3820,6 +3826,18 @@ public partial class HUDScript_SS: HUDParentScript
 				
 			}
 			DrawButtonText(tempRect, "Stats", false);
+			
+			if(showSocialNetworkButton)
+			{
+				tempRect.y = bottomYVal;
+				tempRect.width = levelButtonSize.x * 0.8f;
+				tempRect.height = tempRect.width;
+				if(GUI.Button(tempRect, socialPost_tex, blankStyle) && !IsMenuInTransition())
+				{
+					PlayButtonClickSound();
+					PostScoreToSocialNetwork();
+				}
+			}
 		}
 
 
