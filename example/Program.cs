@@ -24,7 +24,7 @@ public static class Program
 
 // wait S · tap X Y · tap TEXT · hold X Y S · key NAME · focus off|on · rotate ORIENTATION · show
 // Points are GUI points, origin top left; in a TEXT, \n stands for a line break. show leaves out
-// what was drawn fully transparent.
+// what was drawn fully transparent, and empty labels.
 public static class Commands
 {
 	public static void Run(string line, TextWriter output)
@@ -111,7 +111,7 @@ public static class Commands
 	private static void Show(TextWriter output)
 	{
 		output.WriteLine("screen " + Screen.width + "x" + Screen.height + " " + Screen.orientation);
-		foreach(DrawnItem item in GUI.drawn.FindAll(drawn => drawn.alpha >= 0.005f))
+		foreach(DrawnItem item in GUI.drawn.FindAll(drawn => drawn.alpha >= 0.005f && drawn.text != string.Empty))
 		{
 			string what = item.text != null ? "label \"" + item.text.Replace("\n", "\\n") + "\"" : "texture " + item.texture;
 			Rect r = item.rect;
