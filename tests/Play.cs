@@ -103,16 +103,20 @@ public class Play
 		hud.LevelFinished();
 	}
 	
-	public void TallyToEnd()
+	// Runs the end screen's tally to its buttons, and answers the unlock screen if it comes.
+	public string TallyToEnd()
 	{
+		string unlockMessage = null;
 		for(int i = 0; i < 120 && !Shows("Replay"); i++)
 		{
 			Do("wait 0.5");
 			if(Shows("Cool"))
 			{
+				unlockMessage = GUI.drawn[GUI.drawn.FindIndex(item => item.text == "Cool") + 1].text;
 				Do("tap Cool");
 			}
 		}
 		Assert.True(Shows("Replay"));
+		return unlockMessage;
 	}
 }
