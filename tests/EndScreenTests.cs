@@ -22,6 +22,13 @@ public class EndScreenTests
 		play.Do("wait 0.5");
 		Assert.True(play.ShowsPart("No Rage Deaths"));
 		Assert.False(play.ShowsPart("Final Score"));
+		
+		// The final score counts up.
+		while(!play.ShowsPart("Final Score: "))
+		{
+			play.Do("wait 0.02");
+		}
+		Assert.True(play.Shows("Final Score: 1\nBonus: 2000 (2/2)"));
 		Assert.False(play.Shows("Replay"));
 		Assert.Null(play.TallyToEnd());
 		Assert.True(play.Shows("Level Complete"));
@@ -77,8 +84,6 @@ public class EndScreenTests
 		Assert.Equal(0, PlayerPrefs.GetInt("level43"));
 		Assert.Equal(300L, OpenFeint.bestScores["Challenge42"]);
 		Assert.False(play.Shows("Next\nLevel"));
-		Assert.True(play.Shows("Final Score: 300"));
-		Assert.False(play.ShowsPart("Awards:"));
 	}
 	
 	[Fact]
@@ -147,6 +152,18 @@ public class EndScreenTests
 		play.Do("wait 5.3");
 		Assert.False(play.Shows("Replay"));
 		Assert.True(play.ShowsPart("No Rage Deaths"));
+		play.TallyToEnd();
+		
+		// A challenge starts the tally at the score, with no award lines.
+		play.Do("tap Main\nMenu", "wait 1.6");
+		play.StartLevel(42);
+		play.FinishLevel(300, false);
+		play.Do("wait 1.3");
+		Assert.True(play.ShowsPart("Final Score: "));
+		play.TallyToEnd();
+		Assert.True(play.Shows("Final Score: 300"));
+		Assert.False(play.ShowsPart("Awards:"));
+		Assert.False(play.ShowsPart("No Rage Deaths"));
 	}
 	
 	[Fact]

@@ -139,7 +139,6 @@ public class MenuTests
 		play.Do("wait 5.1", "tap 400 240", "wait 1", "tap Info", "wait 1.6");
 		Assert.True(play.Texture("musicOff_tex").texture != null);
 		Assert.True(play.Texture("soundOff_tex").texture != null);
-		File.Delete(savedData);
 		
 		for(int i = 0; i < 10; i++)
 		{
@@ -162,6 +161,7 @@ public class MenuTests
 		Assert.Equal(0, PlayerPrefs.GetInt("musicOff"));
 		Assert.Equal(2, PlayerPrefs.GetInt("level42"));
 		Assert.True(play.Shows("Cheat Activated: Levels Locked"));
+		File.Delete(savedData);
 	}
 	
 	[Fact]
