@@ -21,7 +21,8 @@ public class PlayerScript : BaseObjectScript
 	private float comboTime;
 	private float forwardSpeedMin;
 	
-	// Set from the progress by ComputeStatModifiers.
+	// Set from the progress by ComputeStatModifiers. The rage fade and the pickup frequency are
+	// for the play that is not part of this project.
 	private int maxHealth = 2;
 	private float maxRageTime = 1.95f;
 	private float rageFadeDeltaMin;

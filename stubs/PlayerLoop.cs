@@ -178,8 +178,8 @@ namespace UnityEngine
 		}
 	}
 	
+	// Done at once; a coroutine that yields it resumes on the next frame.
 	public class AsyncOperation
 	{
-		public bool isDone = true;
 	}
 }
