@@ -91,7 +91,6 @@ public static class Scene
 		bombBack.size = new Vector3(3f, 4f, 2f);
 		bombBack.transform.parent = hud.bombLogoKamikaze.transform;
 		hud.playerHudSquibs = Animated(new GameObject("playerHudSquibs"), "kamikaze_squibber_hidden", "kamikaze_squibber_explode_slow", "kamikaze_squibber_explode_slowB", "kamikaze_squibber_explode_slowC", "kamikaze_squibber_explode_rotation_only");
-		hud.marker_head_hudSquibs = new GameObject("marker_head_hudSquibs");
 		
 		// Through the title camera: Play at (170, 180) and Stats at (150, 288) on the left, Info and
 		// Heads opposite them on the right, and the game-network button in the lower left corner.
