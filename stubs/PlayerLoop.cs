@@ -81,15 +81,17 @@ namespace UnityEngine
 			routine.Step();
 		}
 		
+		private static List<MonoBehaviour> ActiveBehaviours()
+		{
+			return behaviours.FindAll(behaviour => behaviour.enabled && behaviour.gameObject.active);
+		}
+		
 		// Sends a message to every active script in the scene, as Unity sends focus changes.
 		public static void SendToAll(string methodName, object value)
 		{
-			foreach(MonoBehaviour behaviour in behaviours.ToArray())
+			foreach(MonoBehaviour behaviour in ActiveBehaviours())
 			{
-				if(behaviour.enabled && behaviour.gameObject.active)
-				{
-					behaviour.Call(methodName, value);
-				}
+				behaviour.Call(methodName, value);
 			}
 		}
 		
@@ -108,7 +110,7 @@ namespace UnityEngine
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			
-			List<MonoBehaviour> active = behaviours.FindAll(behaviour => behaviour.enabled && behaviour.gameObject.active);
+			List<MonoBehaviour> active = ActiveBehaviours();
 			foreach(MonoBehaviour behaviour in active)
 			{
 				if(!behaviour.started)
