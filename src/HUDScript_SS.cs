@@ -1184,7 +1184,9 @@ public partial class HUDScript_SS: HUDParentScript
 					bgFadeColor = new Color(0.2f, 0.95f, 0.95f, fadeFraction);
 					break;
 				default:
-				break;
+					// The last tint was already pulled toward grey, so only its opacity follows.
+					bgFadeColor.a = fadeFraction;
+					return;
 			}
 			
 			bgFadeColor.r = ((bgFadeColor.r * 9f) + 0.35f) * 0.1f;
@@ -3982,7 +3984,7 @@ public partial class HUDScript_SS: HUDParentScript
 		}
 		// For 0.3 s after a click, the clicked button shows its colours swapped; the other buttons
 		// pulse with buttonPulseTime.
-		if(buttonClickedTimer > 0f)
+		if(buttonClickedTimer > 0f && buttonClicked == theText)
 		{
 			GUI.contentColor = button_text_color;
 		}
@@ -4519,8 +4521,10 @@ public partial class HUDScript_SS: HUDParentScript
 	
 	public float ComputePickupFrequencyModifier()
 	{
-		// Later levels are checked first, so only the highest finished milestone counts.
-		if(PlayerPrefs.GetInt("level" + 38) >= 3)
+		// Later levels are checked first, so only the highest finished milestone counts. The
+		// milestones are levels 4, 13, 23 and 39, the levels for which LevelFinished shows the
+		// pickups message.
+		if(PlayerPrefs.GetInt("level" + 39) >= 3)
 		{
 			return 0f;
 		}
@@ -4639,9 +4643,9 @@ public partial class HUDScript_SS: HUDParentScript
 			health_icon_animator.transform.position = health_icons[healthVal].transform.position;
 			health_icon_animator.animation.Play("health_icon_damaged");
 		}
-		// CancelInvoke() with no arguments cancels every pending Invoke on this component,
-		// including an earlier HideHealthAnimator, so only the latest timer runs.
-		CancelInvoke();
+		// Cancels only an earlier HideHealthAnimator, so only the latest timer runs and the other
+		// pending calls (level 1's controls screen, the balance refresh) still come.
+		CancelInvoke("HideHealthAnimator");
 		Invoke("HideHealthAnimator", health_icon_animator.animation["health_icon_damaged"].length);
 		UpdateHealthIcons();
 	}
@@ -4657,7 +4661,7 @@ public partial class HUDScript_SS: HUDParentScript
 			health_icon_animator.transform.position = health_icons[healthVal].transform.position;
 			health_icon_animator.animation.Play("health_icon_1up");
 		}
-		CancelInvoke();
+		CancelInvoke("HideHealthAnimator");
 		Invoke("HideHealthAnimator", health_icon_animator.animation["health_icon_1up"].length);
 	}
 	

@@ -16,9 +16,12 @@ namespace UnityEngine
 	
 	public class Material : Object
 	{
-		// Nothing is rendered, so a colour has nowhere to go.
+		// Nothing is rendered; the last colour set is only kept.
+		public Color color = Color.white;
+		
 		public void SetColor(string propertyName, Color color)
 		{
+			this.color = color;
 		}
 	}
 	

@@ -51,13 +51,15 @@ namespace UnityEngine
 		}
 	}
 	
-	// A label's text or a texture's name, where it was drawn on screen, and its opacity.
+	// A label's text or a texture's name, where it was drawn on screen, its opacity and its
+	// content colour.
 	public struct DrawnItem
 	{
 		public string text;
 		public string texture;
 		public Rect rect;
 		public float alpha;
+		public Color contentColor;
 	}
 	
 	public static class GUI
@@ -96,7 +98,7 @@ namespace UnityEngine
 		{
 			if(!clickPass)
 			{
-				drawn.Add(new DrawnItem { text = text, texture = image != null ? image.name : null, rect = OnScreen(position), alpha = color.a * contentColor.a });
+				drawn.Add(new DrawnItem { text = text, texture = image != null ? image.name : null, rect = OnScreen(position), alpha = color.a * contentColor.a, contentColor = contentColor });
 			}
 		}
 		

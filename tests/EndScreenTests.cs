@@ -37,6 +37,12 @@ public class EndScreenTests
 		Assert.True(play.Shows("Level 1 Awards:"));
 		Assert.False(play.Shows("New High Score!"));
 		Assert.True(play.Played("firework"));
+		
+		// The last firework's tint, pulled toward grey once, stays behind the buttons.
+		play.Do("wait 1");
+		Color tint = play.hud.fadeObj.renderer.material.color;
+		Assert.Equal(0.89f, tint.r, 3);
+		Assert.Equal(0.395f, tint.b, 3);
 		Assert.True(play.Shows("Main\nMenu"));
 		Assert.True(play.Shows("Stats"));
 		

@@ -66,6 +66,8 @@ public class HudCallTests
 		Assert.Equal(2.2f, play.hud.ComputeMaxRageMeterTime());
 		Assert.Equal(0.105f, play.hud.ComputeRageFadeDeltaMin());
 		Assert.Equal(0.025f, play.hud.ComputePickupFrequencyModifier());
+		PlayerPrefs.SetInt("level39", 3);
+		Assert.Equal(0f, play.hud.ComputePickupFrequencyModifier());
 		Play.Heads.SetHeadType(5);
 		Assert.Equal(0.17f, play.hud.ComputeRageFadeDeltaMin(), 4);
 		

@@ -22,8 +22,10 @@ public class LevelTests
 		Assert.True(play.Shows("Level 1"));
 		Assert.True(play.Shows("Bonus Objective: Destroy 2 cacti"));
 		
-		// Level 1 opens the controls pages 3 s in.
+		// Level 1 opens the controls pages 3 s in, even after a hit.
 		play.Do("wait 1.5");
+		Play.Player.SetHealth(1);
+		play.hud.UpdateHealthIcons_JustDamaged();
 		Assert.False(play.hud.IsHelpMenuActive());
 		play.Do("wait 0.6");
 		Assert.True(play.hud.IsHelpMenuActive());
@@ -152,7 +154,7 @@ public class LevelTests
 	public void HealthRageObjectiveAndDamageIconsAnimate()
 	{
 		Play play = new Play();
-		play.StartLevel(1);
+		play.StartLevel(3);
 		Play.Player.SetHealth(2);
 		play.hud.UpdateHealthIcons_JustDamaged();
 		GameObject animator = play.hud.health_icon_animator;

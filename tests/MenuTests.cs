@@ -56,7 +56,11 @@ public class MenuTests
 		play.TapTexture("openFeint_tex");
 		Assert.True(OpenFeint.initialized);
 		
-		play.Do("tap Play", "wait 1.6");
+		// For 0.3 s the clicked button swaps its colours; the others keep their pulsing shadow.
+		play.Do("tap Play", "wait 0.1");
+		Assert.Equal(0.15f, GUI.drawn.Find(item => item.text == "Play").contentColor.g, 3);
+		Assert.True(GUI.drawn.Find(item => item.text == "Stats").contentColor.g > 0.5f);
+		play.Do("wait 1.5");
 		Assert.True(play.Shows("Endless\nChallenges"));
 		Assert.True(play.Shows("1"));
 	}
