@@ -1539,7 +1539,7 @@ public partial class HUDScript_SS: HUDParentScript
 			currentTapPoints -= headPackPrice_tapJoyPoints;
 			PlayerPrefs.SetInt("enemyHeadsUnlocked", 1);
 			enemyHeadsUnlocked = 1;
-			AddSystemMessageWithOptions("Enemy head pack unlocked. Mental winks at you.", (int)((float)Screen.height * 0.75f), 6f);
+			AddSystemMessageWithOptions("Enemy head pack unlocked. Mental winks at you.", (int)(Screen.height * 0.75f), 6f);
 			Debug.Log("Enemy head unlock successful. enemyHeadsUnlocked = " + enemyHeadsUnlocked);
 		}
 		else if(heroHeadPurchaseRequested)
@@ -1547,7 +1547,7 @@ public partial class HUDScript_SS: HUDParentScript
 			currentTapPoints -= headPackPrice_tapJoyPoints;
 			PlayerPrefs.SetInt("heroHeadsUnlocked", 1);
 			heroHeadsUnlocked = 1;
-			AddSystemMessageWithOptions("Hero head pack unlocked. Mental gives you a high-5.", (int)((float)Screen.height * 0.75f), 6f);
+			AddSystemMessageWithOptions("Hero head pack unlocked. Mental gives you a high-5.", (int)(Screen.height * 0.75f), 6f);
 			Debug.Log("Hero pack unlock successful. heroHeadsUnlocked = " + heroHeadsUnlocked);
 		}
 		
@@ -1773,7 +1773,7 @@ public partial class HUDScript_SS: HUDParentScript
 	public void AddSystemMessage(string message)
 	{
 		// Defaults to three quarters down the screen, for 5 s.
-		AddSystemMessageWithOptions(message, (int)((float)Screen.height * 0.75f), 5f);
+		AddSystemMessageWithOptions(message, (int)(Screen.height * 0.75f), 5f);
 	}
 	
 	public void AddSystemMessageWithOptions(string message, int posY, float timer)
@@ -3454,8 +3454,8 @@ public partial class HUDScript_SS: HUDParentScript
 		
 		GUI.BeginGroup(groupPos);
 		
-		tempRect.width = (float)Screen.width;
-		tempRect.height = (float)Screen.height;
+		tempRect.width = Screen.width;
+		tempRect.height = Screen.height;
 		tempRect.x = Screen.width * 0.01f;
 		tempRect.y = Screen.height * 0.01f;
 		tempLabel = string.Empty;
@@ -5359,7 +5359,7 @@ public partial class HUDScript_SS: HUDParentScript
 		GUI.color = new Color(tempFloat, 0.15f, 0.15f, 1f);
 		
 		string tempString = "Level Complete";
-		Vector3 tempVec = (Vector3)HugeBoinkTextStyle.CalcSize(new GUIContent(tempString));
+		Vector3 tempVec = HugeBoinkTextStyle.CalcSize(new GUIContent(tempString));
 		tempRect.width = tempVec.x;
 		tempRect.height = tempVec.y;
 		tempRect.x = (Screen.width - tempRect.width) * 0.5f;
@@ -5651,7 +5651,7 @@ public partial class HUDScript_SS: HUDParentScript
 			tempStyle.alignment = TextAnchor.UpperLeft;
 			
 			Vector2 size = tempStyle.CalcSize(new GUIContent(tempString));
-			tempRect.width = (float)Screen.width;
+			tempRect.width = Screen.width;
 			tempRect.height = size.y * 1.2f;
 			
 			tempRect.x = 0;
@@ -6586,7 +6586,7 @@ public partial class HUDScript_SS: HUDParentScript
 				if(PlayerPrefs.GetInt("level" + 43) == 0)
 				{
 					displayMsg = 7;
-					PlayerPrefs.SetInt("level" + 43, (int)1);
+					PlayerPrefs.SetInt("level" + 43, 1);
 				}
 				break;
 			case 20:
