@@ -3586,8 +3586,7 @@ public partial class HUDScript_SS: HUDParentScript
 		if(currentButtonSet == 16)
 		{
 			string tempString = "Score Modifier: " + decimal.Round((decimal)BaseObjectScript.thePlayerScript.GetScoreModifier(), 1) + "x";
-			Vector2 size = new Vector2(0f, 0f);
-			size = MediumTextStyle.CalcSize(new GUIContent(tempString));
+			Vector2 size = MediumTextStyle.CalcSize(new GUIContent(tempString));
 			tempRect.width = size.x;
 			tempRect.height = size.y;
 			tempRect.x = Screen.width - (tempRect.width * 1.4f);
@@ -4969,7 +4968,6 @@ public partial class HUDScript_SS: HUDParentScript
 	
 	private void DrawFloatingScores()
 	{
-		FloatingScoreInfo tempFSInfo;
 		foreach(FloatingScoreInfo fsInfo in floatingTextInfos)
 		{
 			if(fsInfo.lifetime < 0f)
@@ -4977,15 +4975,13 @@ public partial class HUDScript_SS: HUDParentScript
 				continue;
 			}
 			
-			tempFSInfo = fsInfo;
-			
 			tempRect.width = Screen.width * 0.65f;
 			tempRect.height = Screen.width * 0.15f;
-			tempRect.x = tempFSInfo.pos.x;
-			tempRect.y = tempFSInfo.pos.y;
+			tempRect.x = fsInfo.pos.x;
+			tempRect.y = fsInfo.pos.y;
 			
-			GUI.color = tempFSInfo.myShadowColor;
-			GUI.Label(tempRect, tempFSInfo.theText, HugeBoinkTextStyle);
+			GUI.color = fsInfo.myShadowColor;
+			GUI.Label(tempRect, fsInfo.theText, HugeBoinkTextStyle);
 			
 			
 			tempRect.x--;
@@ -6146,9 +6142,6 @@ public partial class HUDScript_SS: HUDParentScript
 			float tempFadeTimer = buttonPulseTime / 1.3f;//this pulse is set to operate between 0.8 and 1.2
 			
 			
-			int tempScore2 = tempFinalScoreCounter;
-			
-			
 			if(!IsChallengeLevelActive() && BaseObjectScript.thePlayerScript.GetRemainingObjectiveTarget() <= 0)
 			{
 				drawBonusReport = true;
@@ -6173,7 +6166,7 @@ public partial class HUDScript_SS: HUDParentScript
 			// from 10, and the award lines as their steps 1–5 pass.
 			if(endScreenTallyCount >= 8)
 			{
-				tempString += "Final Score: " + tempScore2;
+				tempString += "Final Score: " + tempFinalScoreCounter;
 			}
 			//-----------
 			
@@ -6884,10 +6877,6 @@ public partial class HUDScript_SS: HUDParentScript
 
 	public override bool SetValue_Child(int type, float value)
 	{
-		bool returnVal = false;
-
-		int nextType = type;
-		returnVal = false;
-		return returnVal;
+		return false;
 	}
 }
