@@ -2703,7 +2703,7 @@ public partial class HUDScript_SS: HUDParentScript
 		
 		if((GUI.Button(tempRect, string.Empty, ButtonStyle_A) && !IsMenuInTransition()) && PlayerPrefs.GetInt("level" + levelNum) != 0)
 		{
-			StartNewGame(42, false, false);
+			StartNewGame(levelNum, false, false);
 		}
 		if(DrawLockOrNewIcon(levelNum, tempRect, buttonSize.x) == false)// if it's not new or locked
 		{
@@ -2716,7 +2716,7 @@ public partial class HUDScript_SS: HUDParentScript
 		levelNum = 43;
 		if((GUI.Button(tempRect, string.Empty, ButtonStyle_A) && !IsMenuInTransition()) && PlayerPrefs.GetInt("level" + levelNum) != 0)
 		{
-			StartNewGame(43, false, false);
+			StartNewGame(levelNum, false, false);
 		}
 		if(DrawLockOrNewIcon(levelNum, tempRect, buttonSize.x) == false)// if it's not new or locked
 		{
@@ -4050,7 +4050,7 @@ public partial class HUDScript_SS: HUDParentScript
 	{
 		if(tempLevelNum == 14)
 		{
-			StartNewGame(14, true, false);
+			StartNewGame(tempLevelNum, true, false);
 		}
 		else
 		{
@@ -4506,7 +4506,7 @@ public partial class HUDScript_SS: HUDParentScript
 		{
 			BaseObjectScript.mainScript.GoToState(6);
 			currentMenu = 15;
-			currentButtonSet = 15;
+			currentButtonSet = currentMenu;
 			helpCalledFromMainMenu = false;
 			helpCalledFromMainGame = true;
 			helpMenu = 1;
@@ -6445,7 +6445,7 @@ public partial class HUDScript_SS: HUDParentScript
 				BaseObjectScript.mainScript.GoToState(6);
 				
 				currentMenu = 16;
-				currentButtonSet = 16;
+				currentButtonSet = currentMenu;
 				
 				drawDebugWindow = paused;
 				FadeOutBG();
