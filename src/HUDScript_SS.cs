@@ -1885,15 +1885,15 @@ public partial class HUDScript_SS: HUDParentScript
 				// The black cover's alpha is introTimer - 1.1: fully black until 2.1 s remain and
 				// clear at 1.1 s. At 1.6 s remaining, alpha is 0.5. The logos appear only after
 				// the first second of the 5 s intro.
-				float tempFade3 = introTimer - 1.1f;
-				tempFade3 = Mathf.Clamp(tempFade3, 0f, 1f);
-				GUI.color = new Color(0f, 0f, 0f, tempFade3);
+				float tempFade = introTimer - 1.1f;
+				tempFade = Mathf.Clamp(tempFade, 0f, 1f);
+				GUI.color = new Color(0f, 0f, 0f, tempFade);
 				GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), blackSquare_tex);
 				
 				//draw company logos
 				if(introTimer < 4f)
 				{
-					GUI.color = new Color(1f, 1f, 1f, tempFade3);
+					GUI.color = new Color(1f, 1f, 1f, tempFade);
 					
 					DrawCopyright();
 
