@@ -6139,7 +6139,7 @@ public partial class HUDScript_SS: HUDParentScript
 			bool drawBonusReport = false;
 			
 			
-			float tempFadeTimer = buttonPulseTime / 1.3f;//this pulse is set to operate between 0.8 and 1.2
+			float tempFloat = buttonPulseTime / 1.3f;//this pulse is set to operate between 0.8 and 1.2
 			
 			
 			if(!IsChallengeLevelActive() && BaseObjectScript.thePlayerScript.GetRemainingObjectiveTarget() <= 0)
@@ -6245,7 +6245,7 @@ public partial class HUDScript_SS: HUDParentScript
 				if(highScoreAchieved)
 				{
 					tempString += "New High Score!";
-					GUI.color = new Color(tempFadeTimer, tempFadeTimer, 0.95f, 1f);
+					GUI.color = new Color(tempFloat, tempFloat, 0.95f, 1f);
 				}
 				else if(showOldHighScoreAtLevelEnd)
 				{
